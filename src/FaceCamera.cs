@@ -1,0 +1,21 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class FaceCamera : MonoBehaviour
+{
+	public Transform Player;
+
+	public FaceCamera()
+	{
+	}
+
+	public virtual void Update()
+	{
+		// Aims the object's forward axis at Player.
+		Quaternion quaternion1 = Quaternion.LookRotation(this.Player.transform.position - base.transform.position);
+		// A factor of deltaTime*100 reaches 1 or more at about 0.01 s frames, so the turn is
+		// practically instant.
+		base.transform.rotation = Quaternion.Slerp(base.transform.rotation, quaternion1, Time.deltaTime * 100f);
+	}
+}
