@@ -119,9 +119,6 @@ public class MenuiPhone : MonoBehaviour
 				options.animation.Play("ecranNormal");
 				this.fondNoir.enabled = true;
 				this.menuRecord.SetActiveRecursively(false);
-				// Deactivating this object stops its OnGUI, so the infoRoll branch below only
-				// works if something reactivates it.
-				this.gameObject.active = false;
 			}}
 		if (activeInfos == flag1)
 		{		
