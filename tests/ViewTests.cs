@@ -18,12 +18,12 @@ public class ViewTests
 	[Fact]
 	public void AccelerometerViewSettlesWithTheHorizonPitch()
 	{
-		Play.Scene("gyroHor");
+		Play.Load("gyroHor");
 		Play.Run("wait 0.03");
 		float first = Player.rotation.eulerAngles.x;
 		Play.Run("wait 2");
 		Assert.Equal(new Vector3(333.4f, 0f, 0f).ToString(), Player.rotation.eulerAngles.ToString());
-		Assert.InRange(first, 333.5f, 359f);
+		Assert.Equal(360f - 26.57f * 0.25f, first, 1);
 		Play.Run("accel -0.342 -0.94 0", "wait 2");
 		Assert.InRange(Player.rotation.eulerAngles.z, 15f, 25f);
 	}
@@ -133,6 +133,10 @@ public class ViewTests
 		Assert.Equal(7f * Mathf.Pow(10f, Mathf.Log(0.8f)), Speed, 2);
 		Play.Run("touch 128 768", "wait 0.2");
 		Assert.Equal(7f * Mathf.Pow(10f, Mathf.Log(0.8f)) - 2.4f, Speed, 2);
+		Play.Run("wait 1");
+		float reversing = Speed;
+		Play.Run("wait 0.5");
+		Assert.Equal(reversing - 1f, Speed, 3);
 		Play.Run("wait 6");
 		Assert.Equal(-10f, Speed);
 		Assert.True(Player.position.z < 0f);
