@@ -42,11 +42,11 @@ public class AnimationControliPhone : MonoBehaviour {
 	public void  Update (){
 		var save =true;
 		float distance = Vector3.Distance(RecoCamera.transform.position,point.transform.position);
-		// Distance is divided by 10 for the CM label and by 25 for the INCH label. For example, a
+		// Distance is divided by 10 for the CM label and by 25.4 for the INCH label. For example, a
 		// distance of 500 gives "50 CM" and "20 INCH".
 		float distance2 =distance/10;
 	 	var distanceTexte =distance2.ToString("0");
-		float distance3 =distance/25;
+		float distance3 =distance/25.4f;
 	 	var distanceTexte3 =distance3.ToString("0");
 	 	
 	 	print(distance.ToString("0") );

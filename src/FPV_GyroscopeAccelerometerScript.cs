@@ -97,6 +97,7 @@ public class FPV_GyroscopeAccelerometerScript : MonoBehaviour {
 	void MouseUpdate(){
 		
 		SetEulerAngle(2, 0f); // clear out sideways tilt
+		float yaw = thisTransform.rotation.eulerAngles.y;
 		
 		if(!invertMouseAxis)
 			thisTransform.Rotate(mouseSensitivity * Input.GetAxis("Mouse Y"), mouseSensitivity * Input.GetAxis("Mouse X"), 0f, Space.World);
@@ -104,8 +105,8 @@ public class FPV_GyroscopeAccelerometerScript : MonoBehaviour {
 			thisTransform.Rotate(-mouseSensitivity * Input.GetAxis("Mouse Y"), mouseSensitivity * Input.GetAxis("Mouse X"), 0f, Space.World);
 		
 		// The yaw added by the mouse is folded into yawOffset so AddYawOffset keeps it on later
-		// frames.
-		yawOffset += thisTransform.rotation.eulerAngles.y - oldRotation.eulerAngles.y;
+		// frames; only this call's turn counts, not the offset already applied.
+		yawOffset += thisTransform.rotation.eulerAngles.y - yaw;
 		
 	}
 	

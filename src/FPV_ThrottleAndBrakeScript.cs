@@ -118,7 +118,7 @@ public class FPV_ThrottleAndBrakeScript : MonoBehaviour {
 				thisTouch.x = touch.position.x;
 				// Touch y runs upward and GUI y runs downward, so the touch is flipped to hit-test
 				// the GUI rectangles.
-				thisTouch.y = (sh - touch.position.y);
+				thisTouch.y = (Screen.height - touch.position.y);
 				
 				//if the player is pressing the throttle
 				if(throttleRect.Contains(thisTouch)) {

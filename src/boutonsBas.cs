@@ -52,7 +52,8 @@ public class boutonsBas : MonoBehaviour
 
 	public virtual void Awake()
 	{
-		// Compass is the initial tool, matching controlSettings.Level's initial value of 1.
+		// Compass is the initial tool, so Level is set back to 1 with it.
+		controlSettings.Level = 1;
 		this.activeCompass = true;
 		this.activeHor = false;
 		this.activeVert = false;

@@ -42,7 +42,7 @@ public class RulerTests
 	public void ReadingShowsCentimetresInchesAndTheCursor()
 	{
 		Play.Scene("LaserRulers");
-		foreach (var reading in new[] { (500, "50", "20", -190f), (512, "51", "20", -186.88f), (3000, "300", "120", 320f), (0, "0", "0", -321f) })
+		foreach (var reading in new[] { (500, "50", "20", -190f), (512, "51", "20", -186.88f), (3000, "300", "118", 320f), (0, "0", "0", -321f) })
 		{
 			Play.Run("place point 0 0 " + reading.Item1, "wait 0.03");
 			Assert.Equal(reading.Item2 + " CM", Play.Text("textCm"));

@@ -92,6 +92,10 @@ public class ToolsTests
 		controlSettings.AudioOn = false;
 		Play.Run("tap 120 847", "wait 0.03");
 		Assert.True(Play.Active("message") && Play.Active("Gps") && !Play.Active("audio"));
+		Play.Run("tap 520 847");
+		Application.LoadLevel("gyroVert");
+		Play.Run("wait 0.1");
+		Assert.True(Play.Active("CompassUtil") && Play.Active("message") && Play.Active("Gps"));
 	}
 
 	[Fact]

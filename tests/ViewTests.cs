@@ -52,8 +52,10 @@ public class ViewTests
 		Gyro.useMouseWhileInEditor = true;
 		Input.axes["Mouse X"] = 10f;
 		Play.Run("wait 0.03");
-		Assert.True(Gyro.yawOffset > 0f);
 		Assert.NotEqual(0f, Player.rotation.eulerAngles.y);
+		Input.axes["Mouse X"] = 0f;
+		Play.Run("wait 0.1");
+		Assert.Equal(20f, Gyro.yawOffset, 3);
 	}
 
 	[Fact]
@@ -123,6 +125,11 @@ public class ViewTests
 		Assert.Equal(7f, Speed, 3);
 		Assert.True(Player.position.z > 2f);
 		Assert.Equal(0f, Player.position.y);
+		Play.Scene("gyroHor");
+		Play.Get<FPV_ThrottleAndBrakeScript>("Player").useRelativeScreenCoordinates = false;
+		Play.Get<FPV_ThrottleAndBrakeScript>("Player").throttleCenter = new Vector2(512f, 768f);
+		Play.Run("touch 512 768", "wait 1");
+		Assert.Equal(7f, Speed, 3);
 	}
 
 	[Fact]
