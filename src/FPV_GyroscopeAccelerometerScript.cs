@@ -191,8 +191,7 @@ public class FPV_GyroscopeAccelerometerScript : MonoBehaviour {
 		if(gyroscopeEnabled && accelerometerEnabled)
 			accelerometerEnabled = false;
 		
-		// This captures the rotation before any update, for the smoothing step and for the mouse
-		// yaw delta.
+		// This captures the rotation before any update, for the smoothing step.
 		oldRotation = thisTransform.rotation;
 		
 		if(gyroscopeEnabled)
