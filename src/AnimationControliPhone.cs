@@ -40,7 +40,6 @@ public class AnimationControliPhone : MonoBehaviour {
 	}
 
 	public void  Update (){
-		var save =true;
 		float distance = Vector3.Distance(RecoCamera.transform.position,point.transform.position);
 		// Distance is divided by 10 for the CM label and by 25.4 for the INCH label. For example, a
 		// distance of 500 gives "50 CM" and "20 INCH".
@@ -80,7 +79,7 @@ public class AnimationControliPhone : MonoBehaviour {
 		}
 	// The saving flag is set from outside and cleared here, so each request stores exactly one
 	// reading, truncated to whole units.
-	if (saving==save){
+	if (saving){
 		PlayerPrefs.SetInt("cm",(int)distance2);
 		PlayerPrefs.SetInt("inch",(int)distance3);
 	

@@ -47,9 +47,8 @@ public class BoutonInfo : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		bool flag = true;
 		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(1f * (float)Screen.width / this.rHorizontal, 1f * (float)Screen.height / this.rVertical, 1f));
-		if (BoutonInfo.activeInfo == flag)
+		if (BoutonInfo.activeInfo)
 		{
 			
 			// Both branches use the same rect; the static flag picks which one is live this frame.

@@ -30,7 +30,6 @@ public class BoutonLight : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		bool flag = true;
 		// The first branch sets activeLight true before the second check, so one event can switch
 		// on and straight back off.
 		if (!this.activeLight)
@@ -42,7 +41,7 @@ public class BoutonLight : MonoBehaviour
 				this.activeLight = true;
 			}
 		}
-		if (this.activeLight == flag)
+		if (this.activeLight)
 		{	
 			if (GUI.Button(new Rect(this.boutonInfoRect), string.Empty, string.Empty))
 			{

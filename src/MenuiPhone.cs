@@ -99,7 +99,6 @@ public class MenuiPhone : MonoBehaviour
 	}
 	public virtual void OnGUI()
 	{
-		bool flag1 = true;
 		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(1f * (float)Screen.width / (float)this.rHorizontal, 1f * (float)Screen.height / (float)this.rVertical, 1f));
 		GUI.skin = this.guiSkin;
 		
@@ -120,7 +119,7 @@ public class MenuiPhone : MonoBehaviour
 				this.fondNoir.enabled = true;
 				this.menuRecord.SetActiveRecursively(false);
 			}}
-		if (activeInfos == flag1)
+		if (activeInfos)
 		{		
 			if (GUI.Button(new Rect(this.infoRect), string.Empty, "infoRoll"))
 			{

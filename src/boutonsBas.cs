@@ -68,8 +68,6 @@ public class boutonsBas : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		bool flag = true;
-		
 		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(1f * (float)Screen.width / this.rHorizontal, 1f * (float)Screen.height / this.rVertical, 1f));
 		
 		// The plain and "Roll" textures share one rect; the active flag picks which one is live.
@@ -91,7 +89,7 @@ public class boutonsBas : MonoBehaviour
 		}
 		// Checked after the branch above may have set activeCompass, so a single tap can turn it
 		// on then off in one pass.
-		if (this.activeCompass == flag)
+		if (this.activeCompass)
 		{
 			if (GUI.Button(new Rect(this.btCompass), this.btText01Roll, string.Empty))
 			{
@@ -115,7 +113,7 @@ public class boutonsBas : MonoBehaviour
                 this.VertUtil.SetActiveRecursively(false);
 			}
 		}
-		if (this.activeHor == flag)
+		if (this.activeHor)
 		{
 			if (GUI.Button(new Rect(this.btHor), this.btText02Roll, string.Empty))
 			{
@@ -138,7 +136,7 @@ public class boutonsBas : MonoBehaviour
                 this.HorUtil.SetActiveRecursively(false);
 			}
 		}
-		if (this.activeVert == flag)
+		if (this.activeVert)
 		{
 			if (GUI.Button(new Rect(this.btVert), this.btText03Roll, string.Empty))
 			{

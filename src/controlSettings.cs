@@ -38,9 +38,8 @@ public class controlSettings : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool flag = true;
 		// Messages and GPS show only on the compass tool.
-		if ((controlSettings.messageOn == flag) && (controlSettings.Level == 1))
+		if (controlSettings.messageOn && (controlSettings.Level == 1))
 		{
 			this.message.SetActiveRecursively(true);
 		}
@@ -48,7 +47,7 @@ public class controlSettings : MonoBehaviour
 		{
 			this.message.SetActiveRecursively(false);
 		}
-		if ((controlSettings.GpsOn == flag) && (controlSettings.Level == 1))
+		if (controlSettings.GpsOn && (controlSettings.Level == 1))
 		{
 			this.Gps.SetActiveRecursively(true);
 		}
@@ -57,7 +56,7 @@ public class controlSettings : MonoBehaviour
 			this.Gps.SetActiveRecursively(false);
 		}
 		// Audio does not depend on Level.
-		if (controlSettings.AudioOn == flag)
+		if (controlSettings.AudioOn)
 		{
 			this.audioGB.SetActiveRecursively(true);
 		}
