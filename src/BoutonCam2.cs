@@ -34,7 +34,7 @@ public class BoutonCam2 : MonoBehaviour
 	{
 		// Scales a 960x640 design space to the screen, so boutonInfoRect is in design units; on a
 		// 1920x1280 screen both factors are 2.
-		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(1f * (float)Screen.width / this.rHorizontal, 1f * (float)Screen.height / this.rVertical, 1f));
+		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(1f * Screen.width / this.rHorizontal, 1f * Screen.height / this.rVertical, 1f));
 		
 			
 		// An empty style string draws no background, leaving an invisible hit area over artwork.

@@ -47,7 +47,7 @@ public class BoutonInfo : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(1f * (float)Screen.width / this.rHorizontal, 1f * (float)Screen.height / this.rVertical, 1f));
+		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(1f * Screen.width / this.rHorizontal, 1f * Screen.height / this.rVertical, 1f));
 		if (BoutonInfo.activeInfo)
 		{
 			

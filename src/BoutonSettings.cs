@@ -36,7 +36,7 @@ public class BoutonSettings : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(1f * (float)Screen.width / this.rHorizontal, 1f * (float)Screen.height / this.rVertical, 1f));
+		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(1f * Screen.width / this.rHorizontal, 1f * Screen.height / this.rVertical, 1f));
 
 		if (GUI.Button(new Rect(this.boutonInfoRect), string.Empty, string.Empty))
 		{

@@ -50,7 +50,7 @@ public class MenuSelection : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(1f * (float)Screen.width / (float)this.rHorizontal, 1f * (float)Screen.height / (float)this.rVertical, 1f));
+		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(1f * Screen.width / this.rHorizontal, 1f * Screen.height / this.rVertical, 1f));
 		// Button styles "bt01".."bt07" must exist in this skin.
 		GUI.skin = this.guiSkin;
 

@@ -99,7 +99,7 @@ public class MenuiPhone : MonoBehaviour
 	}
 	public virtual void OnGUI()
 	{
-		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(1f * (float)Screen.width / (float)this.rHorizontal, 1f * (float)Screen.height / (float)this.rVertical, 1f));
+		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(1f * Screen.width / this.rHorizontal, 1f * Screen.height / this.rVertical, 1f));
 		GUI.skin = this.guiSkin;
 		
 		if (GUI.Button (new Rect (this.btBackRect), "MENU ")){

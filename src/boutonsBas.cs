@@ -68,7 +68,7 @@ public class boutonsBas : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(1f * (float)Screen.width / this.rHorizontal, 1f * (float)Screen.height / this.rVertical, 1f));
+		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(1f * Screen.width / this.rHorizontal, 1f * Screen.height / this.rVertical, 1f));
 		
 		// The plain and "Roll" textures share one rect; the active flag picks which one is live.
 		if (!this.activeCompass)
