@@ -117,7 +117,7 @@ public class FPV_GyroscopeAccelerometerScript : MonoBehaviour {
 		// The target is raised by sin(-pitch) so the view tilts by horizonPitchAngle degrees. The
 		// default of -30 looks slightly down.
 		Vector3 target = thisTransform.position
-			+ new Vector3(0f,Mathf.Sin(-0.017453292f * horizonPitchAngle),0f);
+			+ new Vector3(0f,Mathf.Sin(-Mathf.Deg2Rad * horizonPitchAngle),0f);
 		thisTransform.LookAt(target + direction, thisTransform.up);
 	}
 	

@@ -47,14 +47,14 @@ public class FPV_SteeringWheelScript : MonoBehaviour {
 				//and remove the deadzone from it, at the same time.
 				if(targetAngle.z < 180)
 					if(targetAngle.z > deadZoneDegrees)
-						direction.z = (targetAngle.z - deadZoneDegrees) * 0.017453292f;
+						direction.z = (targetAngle.z - deadZoneDegrees) * Mathf.Deg2Rad;
 				
 				if(targetAngle.z > 180)
 					if(targetAngle.z < 360 - deadZoneDegrees)
-						direction.z = (targetAngle.z + deadZoneDegrees) * 0.017453292f;
+						direction.z = (targetAngle.z + deadZoneDegrees) * Mathf.Deg2Rad;
 				
 				//convert the X angle from Euler's into a value in radians
-				direction.x = targetAngle.x * 0.017453292f;
+				direction.x = targetAngle.x * Mathf.Deg2Rad;
 				
 				//use maximum rotation speed to determine how many
 				//degrees per second to rotate.
