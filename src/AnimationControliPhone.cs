@@ -32,9 +32,8 @@ public class AnimationControliPhone : MonoBehaviour {
 		btnCm=true;
 
 		// The cursor starts at the left end of its track, set through the vertical inset.
-		var curseurLeftPos = curseurMin;
 		Rect inset = curseur.pixelInset;
-		inset.y=curseurLeftPos;
+		inset.y=curseurMin;
 		curseur.pixelInset=inset;
 	saving=false;
 	}
@@ -43,45 +42,41 @@ public class AnimationControliPhone : MonoBehaviour {
 		float distance = Vector3.Distance(RecoCamera.transform.position,point.transform.position);
 		// Distance is divided by 10 for the CM label and by 25.4 for the INCH label. For example, a
 		// distance of 500 gives "50 CM" and "20 INCH".
-		float distance2 =distance/10;
-	 	var distanceTexte =distance2.ToString("0");
-		float distance3 =distance/25.4f;
-	 	var distanceTexte3 =distance3.ToString("0");
+		float distanceCm =distance/10;
+	 	var distanceTexte =distanceCm.ToString("0");
+		float distanceInch =distance/25.4f;
+	 	var distanceTexteInch =distanceInch.ToString("0");
 	 	
 	 	print(distance.ToString("0") );
 	 	
 	 	texte.guiText.text=distanceTexte+ " CM";
 	 	text3d.text=distanceTexte+ " CM";
 	 	
-	 	texteInch.guiText.text=distanceTexte3+ " INCH";
-	 	text3dInch.text=distanceTexte3+ " INCH";
+	 	texteInch.guiText.text=distanceTexteInch+ " INCH";
+	 	text3dInch.text=distanceTexteInch+ " INCH";
 
 		// This maps centimetres onto the cursor track. For example, 50 cm gives -320 + 130 = -190,
 		// and about 245 cm reaches the right end.
-		float curseurLeftPos1 = -320+distance2*2.6f;
-		int curseurLeftPos;
 		Rect inset = curseur.pixelInset;
-		inset.y=curseurLeftPos1;
+		inset.y=-320+distanceCm*2.6f;
 		curseur.pixelInset=inset;
 		// These two checks pin the cursor to about -321..320, so readings that are very short or
 		// beyond the track never leave it.
 		if (curseur.pixelInset.y <= -320) {
-		    curseurLeftPos = -321;
 		    inset = curseur.pixelInset;
-		    inset.y=curseurLeftPos;
+		    inset.y=-321;
 		    curseur.pixelInset=inset;
 		}
 		if (curseur.pixelInset.y >= 319) {
-		    curseurLeftPos = 320;
 		    inset = curseur.pixelInset;
-		    inset.y=curseurLeftPos;
+		    inset.y=320;
 		    curseur.pixelInset=inset;
 		}
 	// The saving flag is set from outside and cleared here, so each request stores exactly one
 	// reading, truncated to whole units.
 	if (saving){
-		PlayerPrefs.SetInt("cm",(int)distance2);
-		PlayerPrefs.SetInt("inch",(int)distance3);
+		PlayerPrefs.SetInt("cm",(int)distanceCm);
+		PlayerPrefs.SetInt("inch",(int)distanceInch);
 	
 		saving=false;
 		}
