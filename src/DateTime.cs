@@ -19,10 +19,8 @@ public class DateTime : MonoBehaviour
 	public virtual void Update()
 	{
 		// "hh" is the 12-hour clock without AM/PM, so 15:05 shows as 03:05:00.
-		String str1 = System.DateTime.Now.ToString("hh:mm:ss");
+		this.time.text = System.DateTime.Now.ToString("hh:mm:ss");
 		// Month-first date, e.g. 03/14/2024 style.
-		String str2 = System.DateTime.Now.ToString("MM/dd/yyyy");
-		this.time.text = str1;
-		this.date.text = str2;
+		this.date.text = System.DateTime.Now.ToString("MM/dd/yyyy");
 	}
 }

@@ -61,14 +61,14 @@ public class FPV_SteeringWheelScript : MonoBehaviour {
 				float targetRotationSpeed = maxRotationSpeed;
 				
 				// This is the controller velocity in local space, so z is forward speed.
-				Vector3 velocityFolder = thisTransform.InverseTransformDirection(playerCharacterController.velocity);
+				Vector3 localVelocity = thisTransform.InverseTransformDirection(playerCharacterController.velocity);
 				
 				// Speed is clamped to Min..Max, then mapped to 0..1 and signed by direction. With
 				// 2..6, a speed of 4 gives 0.5, a speed of 2 or less gives 0 so there is no
 				// steering, and reversing inverts the steering.
 				if( velocityCompensationEnabled)
-					targetRotationSpeed *= Mathf.Sign(velocityFolder.z)
-				                    	*( Mathf.Clamp( Mathf.Abs(velocityFolder.z),
+					targetRotationSpeed *= Mathf.Sign(localVelocity.z)
+				                    	*( Mathf.Clamp( Mathf.Abs(localVelocity.z),
 				                	          velocityCompensationMin, velocityCompensationMax) - velocityCompensationMin)
 													/( velocityCompensationMax - velocityCompensationMin);
 				

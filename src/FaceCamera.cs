@@ -13,9 +13,9 @@ public class FaceCamera : MonoBehaviour
 	public virtual void Update()
 	{
 		// Aims the object's forward axis at Player.
-		Quaternion quaternion1 = Quaternion.LookRotation(this.Player.transform.position - base.transform.position);
+		Quaternion towardPlayer = Quaternion.LookRotation(this.Player.transform.position - base.transform.position);
 		// A factor of deltaTime*100 reaches 1 or more at about 0.01 s frames, so the turn is
 		// practically instant.
-		base.transform.rotation = Quaternion.Slerp(base.transform.rotation, quaternion1, Time.deltaTime * 100f);
+		base.transform.rotation = Quaternion.Slerp(base.transform.rotation, towardPlayer, Time.deltaTime * 100f);
 	}
 }

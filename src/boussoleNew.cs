@@ -19,8 +19,6 @@ public class boussoleNew : MonoBehaviour
 	/// </summary>
 	public virtual void Update()
 	{
-		Vector3 vector3 = this.target.position - base.transform.position;
-		Quaternion quaternion1 = Quaternion.LookRotation(vector3);
-		base.transform.rotation = quaternion1;
+		base.transform.rotation = Quaternion.LookRotation(this.target.position - base.transform.position);
 	}
 }
