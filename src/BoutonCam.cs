@@ -33,9 +33,6 @@ public class BoutonCam : MonoBehaviour
 		
 	// sets the matrix to match the resolution scale
 	GUI.matrix = Matrix4x4.TRS (Vector3.zero, Quaternion.identity, new Vector3(1f* Screen.width / rHorizontal , 1f* Screen.height / rVertical, 1f));
-		var altitude = Input.location.lastData.altitude;
-		var longitude =Input.location.lastData.longitude;
-		var latitude =Input.location.lastData.latitude;
 		
 		if (GUI.Button(new Rect(boutonInfoRect),"","")) 	
 		{

@@ -33,17 +33,11 @@ namespace UnityEngine
 		public Quaternion attitude = Quaternion.identity;
 	}
 
-	public struct LocationInfo
-	{
-		public float latitude, longitude, altitude;
-	}
-
 	public enum LocationServiceStatus { Stopped, Running }
 
 	public class LocationService
 	{
 		public LocationServiceStatus status;
-		public LocationInfo lastData;
 
 		public void Start() { status = LocationServiceStatus.Running; }
 
