@@ -8,10 +8,6 @@ public class DateTime : MonoBehaviour
 
 	public GUIText date;
 	
-	public DateTime()
-	{
-	}
-
 	public virtual void Start()
 	{
 	}

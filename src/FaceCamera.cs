@@ -6,10 +6,6 @@ public class FaceCamera : MonoBehaviour
 {
 	public Transform Player;
 
-	public FaceCamera()
-	{
-	}
-
 	public virtual void Update()
 	{
 		// Aims the object's forward axis at Player.

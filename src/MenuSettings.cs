@@ -48,10 +48,6 @@ public class MenuSettings : MonoBehaviour
 	[NonSerialized]
 	public static bool creditsActive;
 
-	public MenuSettings()
-	{
-	}
-
 	public virtual void Start()
 	{
 		this.FondSettings.texture = this.FondSettingsText;

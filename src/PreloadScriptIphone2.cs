@@ -6,10 +6,6 @@ public class PreloadScriptIphone2 : MonoBehaviour
 {
 	public float temps;
 
-	public PreloadScriptIphone2()
-	{
-	}
-
 	/// <summary>
 	/// Lower-case "start" is not a Unity message, so it is never called by the engine; temps relies
 	/// on its field default of 0.

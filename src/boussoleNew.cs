@@ -6,10 +6,6 @@ public class boussoleNew : MonoBehaviour
 {
 	public Transform target;
 
-	public boussoleNew()
-	{
-	}
-
 	public virtual void Start()
 	{
 	}

@@ -6,10 +6,6 @@ public class colorRed : MonoBehaviour
 {
 	public GUIText textfield;
 
-	public colorRed()
-	{
-	}
-
 	public virtual void Start()
 	{
 		this.textfield = (GUIText)base.GetComponent(typeof(GUIText));

@@ -28,10 +28,6 @@ public class controlSettings : MonoBehaviour
 	[NonSerialized]
 	public static int Level = 1;
 
-	public controlSettings()
-	{
-	}
-
 	public virtual void Start()
 	{
 	}
