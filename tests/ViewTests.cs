@@ -9,10 +9,12 @@ public class ViewTests
 
 	static FPV_GyroscopeAccelerometerScript Gyro { get { return Play.Get<FPV_GyroscopeAccelerometerScript>("Player"); } }
 
+	static FPV_ThrottleAndBrakeScript Throttle { get { return Play.Get<FPV_ThrottleAndBrakeScript>("Player"); } }
+
 	// The speed that the throttle script keeps to itself.
 	static float Speed
 	{
-		get { return (float)typeof(FPV_ThrottleAndBrakeScript).GetField("velocity", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(Play.Get<FPV_ThrottleAndBrakeScript>("Player")); }
+		get { return (float)typeof(FPV_ThrottleAndBrakeScript).GetField("velocity", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(Throttle); }
 	}
 
 	[Fact]
@@ -126,8 +128,8 @@ public class ViewTests
 		Assert.True(Player.position.z > 2f);
 		Assert.Equal(0f, Player.position.y);
 		Play.Scene("gyroHor");
-		Play.Get<FPV_ThrottleAndBrakeScript>("Player").useRelativeScreenCoordinates = false;
-		Play.Get<FPV_ThrottleAndBrakeScript>("Player").throttleCenter = new Vector2(512f, 768f);
+		Throttle.useRelativeScreenCoordinates = false;
+		Throttle.throttleCenter = new Vector2(512f, 768f);
 		Play.Run("touch 512 768", "wait 1");
 		Assert.Equal(7f, Speed, 3);
 	}
